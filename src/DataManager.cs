@@ -469,7 +469,7 @@ public class DataManager : MonoBehaviour {
 			next = "Следующая";
 			lig_takimResetPaneli = "Вы хотели бы выбрать новые команды";
 			yes = "Да";
-			no = "Não";
+			no = "Нет";
 			break;
 		}
 		// Labels are rewritten right after the strings change, so calling Language with another
