@@ -339,10 +339,14 @@ public class Lig_Siralama_Manager : MonoBehaviour
                 sampiyonPanel.SetActive(true);
                 playSfx(championSfx);
                 // The compound assignments raise the fields and store the new totals in one step.
-                // The trophy count is then read back for the panel. This runs on every load in
-                // which the season is over and the player is top.
-                PlayerPrefs.SetInt("ligKupaAdeti", playerLigKupa += 1);
-                PlayerPrefs.SetInt("PlayerWins", playerWins += 1);
+                // The trophy count is then read back for the panel. They are counted once a
+                // season: the flag stays set until this country's league is reset.
+                if (PlayerPrefs.GetInt(secilenTeam + "ligKupaAlindi", 0) == 0)
+                {
+                    PlayerPrefs.SetInt("ligKupaAdeti", playerLigKupa += 1);
+                    PlayerPrefs.SetInt("PlayerWins", playerWins += 1);
+                    PlayerPrefs.SetInt(secilenTeam + "ligKupaAlindi", 1);
+                }
                 playerLigKupa = PlayerPrefs.GetInt("ligKupaAdeti", 0);
                 GameObject.Find("Canvas/SampiyonPanel/SampiyonTakimText").GetComponent<Text>().text = _secilenTakimIsmi;
                 GameObject.Find("Canvas/SampiyonPanel/ImageCup/KazanilanKupaText").GetComponent<Text>().text = playerLigKupa.ToString();
@@ -367,6 +371,7 @@ public class Lig_Siralama_Manager : MonoBehaviour
         }
 
         PlayerPrefs.SetInt(secilenTeam + "oynananMacSayisi", 0);
+        PlayerPrefs.SetInt(secilenTeam + "ligKupaAlindi", 0);
 
 
         SceneManager.LoadScene("Menu-c#");
@@ -421,6 +426,7 @@ public class Lig_Siralama_Manager : MonoBehaviour
                 File.Delete(Application.persistentDataPath + "/" + secilenTeam + "macListesi.json");
             }
             PlayerPrefs.SetInt(secilenTeam + "oynananMacSayisi", 0);
+            PlayerPrefs.SetInt(secilenTeam + "ligKupaAlindi", 0);
             SceneManager.LoadScene("Lig_Config-c#");
 
 

@@ -34,6 +34,13 @@ public class LeagueTableTests : SceneTest
 		Assert.Equal("3", TextAt("Canvas/SampiyonPanel/ImageCup/KazanilanKupaText"));
 		Assert.Equal(1, PlayerPrefs.GetInt("PlayerWins"));
 		Assert.Equal("champion", GameObject.Find("Lig_Siralama_Manager").GetComponent<AudioSource>().clip.name);
+		Game.Act("BtnExit");
+		Game.Act("Lig_Siralama-c#");
+		Assert.Equal("3", TextAt("Canvas/SampiyonPanel/ImageCup/KazanilanKupaText"));
+		Assert.Equal(1, PlayerPrefs.GetInt("PlayerWins"));
+		Game.Act("LigSonuMenuBtn");
+		OpenLeague(34, 99);
+		Assert.Equal("4", TextAt("Canvas/SampiyonPanel/ImageCup/KazanilanKupaText"));
 	}
 
 	[Fact]
