@@ -94,8 +94,6 @@ public class DataManager : MonoBehaviour {
 	[HideInInspector]
 	public string no;
 
-	private static Dictionary<string, int> am;
-
 	public static DataManager Instance { get; set; }
 	/// <summary>
 	/// This is a singleton. The first instance survives scene loads and any later copy is
