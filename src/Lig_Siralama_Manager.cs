@@ -221,7 +221,7 @@ public class Lig_Siralama_Manager : MonoBehaviour
         for (int i = 0; i < 2 * (takimSayisi - 1); i++)
         {
 
-            maclarBtn = Instantiate(maclarPrefab as GameObject);
+            maclarBtn = Instantiate(maclarPrefab);
             Transform maclar = GameObject.Find("Maclar").GetComponent<Transform>();
             maclarBtn.transform.SetParent(maclar);
             maclarBtn.GetComponent<Transform>().localScale = new Vector3(1, 1, 1);
@@ -230,7 +230,7 @@ public class Lig_Siralama_Manager : MonoBehaviour
 
         for (int i = 0; i < takimSayisi; i++)
         {
-            takimlar = Instantiate(takimlarVePuanlari as GameObject);
+            takimlar = Instantiate(takimlarVePuanlari);
             Transform takimlarS = GameObject.Find("Canvas/ScrollRectC/Takimlar").GetComponent<Transform>();
             takimlar.transform.SetParent(takimlarS);
             takimlar.GetComponent<Transform>().localScale = new Vector3(1, 1, 1);
@@ -615,7 +615,7 @@ public class Lig_Siralama_Manager : MonoBehaviour
 
     void checkAvailableForm()
 	{
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < isAvailableForm.Length; i++)
         {
             isAvailableForm[i] = true;
         }
